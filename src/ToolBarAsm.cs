@@ -1,11 +1,12 @@
 using System;
 using System.ComponentModel;
 using System.Collections;
-using Button = Prirevia.Controller.Button.stdButton;
 using Prirevia.Controller.Utility;
 
 namespace Prirevia.Controller.SmartUI
 {
+	using Button = Prirevia.Controller.Button.stdButton;
+
 	public enum ImageSize
 	{
 		Small=24,
@@ -99,6 +100,8 @@ namespace Prirevia.Controller.SmartUI
 				{
 					rdButton.FlatStyle=System.Windows.Forms.FlatStyle.Flat;
 				}
+				else
+					rdButton.FlatStyle=System.Windows.Forms.FlatStyle.Standard;
 				// Add to controls collection and add to table
 				rdButton.TabIndex=controlTable.Count;
 				controlTable.Add(key, rdButton);
