@@ -16,17 +16,17 @@ namespace Prirevia.Controller.SmartUI.Example
 			label.Location = new Point(40, 10);
 			label.AutoSize = true;
 			label.Text = "Click a button";
-			bar.AddButton("open", Icon(Color.Blue), "Open");
-			bar.AddButton("save", Icon(Color.Green), "Save");
-			bar.AddRadioButton("pen", Icon(Color.Red), "Pen");
-			bar.AddRadioButton("eraser", Icon(Color.Orange), "Eraser");
+			bar.AddButton("open", DrawIcon(Color.Blue), "Open");
+			bar.AddButton("save", DrawIcon(Color.Green), "Save");
+			bar.AddRadioButton("pen", DrawIcon(Color.Red), "Pen");
+			bar.AddRadioButton("eraser", DrawIcon(Color.Orange), "Eraser");
 			bar.OnActionButtonClick += key => label.Text = "Clicked: " + key + ", selected: " + bar.SelectedItem;
 			Controls.Add(bar);
 			Controls.Add(label);
 		}
 
 		// A small square drawn on a white background, which the toolbar makes transparent.
-		static Bitmap Icon(Color color)
+		static Bitmap DrawIcon(Color color)
 		{
 			Bitmap bmp = new Bitmap(16, 16);
 			using (Graphics g = Graphics.FromImage(bmp))
