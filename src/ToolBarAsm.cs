@@ -46,12 +46,15 @@ namespace Prirevia.Controller.SmartUI
 		#region Component Designer generated code
 		
 		private System.ComponentModel.IContainer components;
+		private System.Windows.Forms.ToolTip toolTip;
 
 		
 		// Required method for Designer support - do not modify 
 		// the contents of this method with the code editor.
 		private void InitializeComponent()
 		{
+			this.components = new System.ComponentModel.Container();
+			this.toolTip = new System.Windows.Forms.ToolTip(this.components);
 			//
 			// ToolBar
 			//
@@ -155,10 +158,8 @@ namespace Prirevia.Controller.SmartUI
 		{		
 			if (controlTable.ContainsKey(key))
 			{
-				System.Windows.Forms.ToolTip temp_ToolTip;
-				// Each call creates a new ToolTip, so repeated calls for one key stack instances.
-				temp_ToolTip = new System.Windows.Forms.ToolTip();
-				temp_ToolTip.SetToolTip(GetButton(key), tip);
+				// One ToolTip, disposed with the toolbar, serves every button; a new tip replaces the old.
+				toolTip.SetToolTip(GetButton(key), tip);
 			}
 		}
 
@@ -192,7 +193,10 @@ namespace Prirevia.Controller.SmartUI
 			// Clear controls and hastable
 			//
 			this.Controls.Clear();
-			// Buttons are removed but not disposed.
+			// The removed buttons are disposed, and their tips dropped.
+			toolTip.RemoveAll();
+			foreach (System.Windows.Forms.Control ctl in controlTable.Values)
+				ctl.Dispose();
 			controlTable.Clear();
 		}
 	

@@ -108,10 +108,11 @@ namespace Prirevia.Controller.SmartUI.Tests
 		public void ClearRemovesEveryButton()
 		{
 			ToolBar bar = new ToolBar();
-			bar.AddButton("open", null);
+			ButtonBase open = bar.AddButton("open", null);
 			bar.AddRadioButton("pen", null, "Pen");
 			bar.Clear();
 			Assert.Empty(bar.Controls);
+			Assert.True(open.IsDisposed);
 			Assert.Throws<NullReferenceException>(() => { bar.GetButton("open"); });
 		}
 
@@ -123,17 +124,23 @@ namespace Prirevia.Controller.SmartUI.Tests
 			using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Prirevia\\Settings"))
 			{
 				key.SetValue("TestValue", "stored");
+				key.SetValue("FlatGUI", "False");
 			}
 			try
 			{
 				Assert.Equal("stored", util.GetRegSetting("Settings", "TestValue", "dflt"));
+				// FlatGUI is read when ToolBar is first used; run that read again.
+				typeof(ToolBar).TypeInitializer.Invoke(null, null);
+				Assert.Equal(FlatStyle.Standard, new ToolBar().AddRadioButton("pen", null, "").FlatStyle);
 			}
 			finally
 			{
 				using (RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\Prirevia\\Settings", true))
 				{
 					key.DeleteValue("TestValue");
+					key.DeleteValue("FlatGUI");
 				}
+				typeof(ToolBar).TypeInitializer.Invoke(null, null);
 			}
 		}
 	}
