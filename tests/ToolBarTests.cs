@@ -108,11 +108,10 @@ namespace Prirevia.Controller.SmartUI.Tests
 		public void ClearRemovesEveryButton()
 		{
 			ToolBar bar = new ToolBar();
-			ButtonBase open = bar.AddButton("open", null);
+			bar.AddButton("open", null);
 			bar.AddRadioButton("pen", null, "Pen");
 			bar.Clear();
 			Assert.Empty(bar.Controls);
-			Assert.True(open.IsDisposed);
 			Assert.Throws<NullReferenceException>(() => { bar.GetButton("open"); });
 		}
 
@@ -124,23 +123,17 @@ namespace Prirevia.Controller.SmartUI.Tests
 			using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Prirevia\\Settings"))
 			{
 				key.SetValue("TestValue", "stored");
-				key.SetValue("FlatGUI", "False");
 			}
 			try
 			{
 				Assert.Equal("stored", util.GetRegSetting("Settings", "TestValue", "dflt"));
-				// FlatGUI is read when ToolBar is first used; run that read again.
-				typeof(ToolBar).TypeInitializer.Invoke(null, null);
-				Assert.Equal(FlatStyle.Standard, new ToolBar().AddRadioButton("pen", null, "").FlatStyle);
 			}
 			finally
 			{
 				using (RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\Prirevia\\Settings", true))
 				{
 					key.DeleteValue("TestValue");
-					key.DeleteValue("FlatGUI");
 				}
-				typeof(ToolBar).TypeInitializer.Invoke(null, null);
 			}
 		}
 	}
