@@ -173,7 +173,6 @@ namespace Prirevia.Controller.SmartUI
 
 		public void SetImage(string key, System.Drawing.Image img)
 		{
-			System.Windows.Forms.ButtonBase btn;
 			if (img != null)
 			{
                 // Only an exact Bitmap is made transparent, and it is changed in place, so the
@@ -183,8 +182,7 @@ namespace Prirevia.Controller.SmartUI
                     ((System.Drawing.Bitmap)img).MakeTransparent();
                 }
 			}
-			btn= GetButton(key);
-			btn.Image=img;
+			GetButton(key).Image=img;
 		}
 
 		public void Clear()
@@ -218,18 +216,14 @@ namespace Prirevia.Controller.SmartUI
 					switch  (m_orient)
 					{
 						case System.Windows.Forms.Orientation.Vertical:
-							System.Windows.Forms.Control tempVar =  this.Controls[i];
-							tempVar.Size=new System.Drawing.Size((int)m_imgsize, (int)m_imgsize);
-							System.Windows.Forms.Control tempVar2 =  this.Controls[i];
+							this.Controls[i].Size=new System.Drawing.Size((int)m_imgsize, (int)m_imgsize);
 							// Buttons are square at the enum value in pixels; with Small, the
 							// third visible button sits at y = 2 * 24 = 48.
-							tempVar2.Location=new System.Drawing.Point(0, posCount*(int)m_imgsize);
+							this.Controls[i].Location=new System.Drawing.Point(0, posCount*(int)m_imgsize);
 							break;
 						case System.Windows.Forms.Orientation.Horizontal:
-							System.Windows.Forms.Control tempVar3 =  this.Controls[i];
-							tempVar3.Size=new System.Drawing.Size((int)m_imgsize, (int)m_imgsize);
-							System.Windows.Forms.Control tempVar4 =  this.Controls[i];
-							tempVar4.Location=new System.Drawing.Point(posCount*(int)m_imgsize, 0);
+							this.Controls[i].Size=new System.Drawing.Size((int)m_imgsize, (int)m_imgsize);
+							this.Controls[i].Location=new System.Drawing.Point(posCount*(int)m_imgsize, 0);
 							break;
 					}
 					posCount ++;
