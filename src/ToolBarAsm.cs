@@ -97,7 +97,8 @@ namespace Prirevia.Controller.SmartUI
 				//
 				rdButton.Name=key;
 				// Clicks raise OnActionButtonClick with the button Name, which equals the key.
-				rdButton.Click += new System.EventHandler(button_Click); this.Controls.Add(rdButton);
+				rdButton.Click += new System.EventHandler(button_Click);
+				this.Controls.Add(rdButton);
 				// Set flat appearance
  				if (bFlatGUI)
 				{
